@@ -31,7 +31,7 @@ namespace WMAIOSenzorTest
 			this.Width = _ballDiameter;
 			this.Height = _ballDiameter;
 			
-			base.loadTexture(_tName,WMAIOSystem.ApplicationDir + "//ball.png",50,50);
+			base.loadTexture(_tName,WMAIOSystem.ApplicationDir + "//ball.png",_ballDiameter,_ballDiameter);
 		}
 		
 		public override void draw()

@@ -42,8 +42,7 @@ namespace WMAIOSenzorTest
 		{
 			// Example: 350 lumens / 700 gives alpha 0.5; draw caps lumens at 700, so alpha stays
 			// at or below 1.
-			float alpha = (float)(lumen/_lumenMax);
-			return alpha;
+			return (float)(lumen/_lumenMax);
 		}
 		
 		
