@@ -18,8 +18,8 @@ namespace WMAIOSenzorTest
 		private double _gravityScale = 0.2;
 		private int _ballDiameter= 50;
 		
-		private double _xf=0;
-		private double _yf=0;
+		private double _xSpeed=0;
+		private double _ySpeed=0;
 		
 		Sensors.IGSensor mySensor = Sensors.GSensorFactory.CreateGSensor();
 		public BallSprite()
@@ -64,37 +64,36 @@ namespace WMAIOSenzorTest
 			//get gsensor vector
 			v = mySensor.GetGVector();
 			
-			// _xf and _yf hold velocity that builds up over frames; position moves by its integer
-			// part.
-			_xf = _xf + ( v.X * _gravityScale);
-			_yf = _yf + ( v.Y * _gravityScale);
+			// Speed builds up over frames; position moves by its integer part.
+			_xSpeed = _xSpeed + ( v.X * _gravityScale);
+			_ySpeed = _ySpeed + ( v.Y * _gravityScale);
 			
-			this.X = this.X + (int)_xf;
-			this.Y = this.Y + (int)_yf;
+			this.X = this.X + (int)_xSpeed;
+			this.Y = this.Y + (int)_ySpeed;
 			
 			// Each edge check clamps the ball back inside the screen before the bounce.
 			if(this.X+_ballDiameter>WMAIOBridge.Screen.width)
 			{
 				this.X = WMAIOBridge.Screen.width - _ballDiameter;
-				makeBoing(ref _xf);
+				makeBoing(ref _xSpeed);
 			}
 			
 			if(this.X<0)
 			{
 				this.X = 0;
-				makeBoing(ref _xf);
+				makeBoing(ref _xSpeed);
 			}
 			
 			if(this.Y+_ballDiameter>WMAIOBridge.Screen.height)
 			{
 				this.Y = WMAIOBridge.Screen.height-_ballDiameter;
-				makeBoing(ref _yf);
+				makeBoing(ref _ySpeed);
 			}
 			
 			if(this.Y<0)
 			{
 				this.Y = 0;
-				makeBoing(ref _yf);
+				makeBoing(ref _ySpeed);
 			}
 			
 		}
