@@ -23,7 +23,6 @@ namespace WMAIOSenzorTest
 		
 		Sensors.IGSensor mySensor = Sensors.GSensorFactory.CreateGSensor();
 		public BallSprite()
-			: base()
 		{
 			this.Visible = true;
 			this.Alpha = 1f;

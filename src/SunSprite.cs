@@ -18,8 +18,7 @@ namespace WMAIOSenzorTest
 		/// <summary>
 		/// class which implements graphic object in WMAIOGraphicCore
 		/// </summary>
-		public SunSprite() : 
-			base()
+		public SunSprite()
 		{		
 			this.Visible = true;
 			
