@@ -32,8 +32,8 @@ namespace WMAIOSenzorTest
 			
 			_gc.addObject(new BallSprite());
 			
-			// Start drawing only after both sprites are added; the sun is added first, presumably
-			// so it is drawn under the ball.
+			// Start drawing only after both sprites are added; the sun is added first so it is
+			// drawn under the ball.
 			_gc.StartDraw();
 			
 		}
